@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class MuteOffHover : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () 
+	{
+		// Removes itself when no object named "MuteOff" exists, so a stray hover graphic does not
+		// remain.
+		GameObject muteOff = GameObject.Find ("MuteOff");
+
+		if (muteOff == null) 
+		{
+			Destroy (gameObject);
+		}
+	}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the camera rotation depending on whether the left door is opening.
+/// </summary>
+public class RumbleScriptCamera : MonoBehaviour {
+
+    //Variablendeklaration
+    bool shaking;
+    float random;
+
+	// Use this for initialization
+	void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+        // Needs "LeftDoor" with a DoorMover component in the scene.
+        shaking = GameObject.Find("LeftDoor").GetComponent<DoorMover>().oeffnend;
+
+        if (!shaking)
+        {
+            int i = 0;
+            bool oneforthis = true;
+            if (i == 5)
+            {
+                random = Random.Range(0, 900.3f);
+                if (oneforthis)
+                {
+                    Debug.Log("right");
+                    transform.rotation = Quaternion.AngleAxis(random, Vector3.forward);
+                }
+                if (!oneforthis)
+                {
+                    Debug.Log("left");
+                    transform.rotation = Quaternion.AngleAxis(random, Vector3.forward);
+                }
+                oneforthis = !oneforthis;
+                i = 0;
+            }
+            i++;
+
+        }
+        else if (shaking)
+        {
+            // While the door opens, the camera rotation is reset to zero every frame.
+            transform.rotation = Quaternion.AngleAxis(0, Vector3.forward);
+        }
+       
+
+        
+    }
+}

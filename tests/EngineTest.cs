@@ -1,0 +1,44 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty engine, with the example's scenes registered.</summary>
+public abstract class EngineTest
+{
+    protected EngineTest()
+    {
+        Engine.Reset();
+        Scenes.Register();
+    }
+
+    protected static void Frames(int count = 1)
+    {
+        for (var i = 0; i < count; i++) Engine.Frame(1 / 60f);
+    }
+
+    /// <summary>Holds the button or key for one frame, then releases it for one.</summary>
+    protected static void Press(string name)
+    {
+        Input.held.Add(name);
+        Frames();
+        Input.held.Remove(name);
+        Frames();
+    }
+
+    protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+    /// <summary>The example's game scene, past the 3 s in which input is ignored.</summary>
+    protected static void Game()
+    {
+        Engine.LoadScene(Scenes.Game);
+        Engine.Run(3.02f);
+    }
+
+    protected static GameObject Ground(string name, float x, float y)
+    {
+        var ground = Scenes.Make(name, x, y, typeof(Collider2D));
+        ground.layer = LayerMask.NameToLayer("Ground");
+        return ground;
+    }
+}

@@ -35,6 +35,15 @@ public abstract class EngineTest
         Engine.Run(3.02f);
     }
 
+    /// <summary>Delivers a trigger message both ways, as Unity's physics would on a contact.</summary>
+    protected static void Touch(GameObject a, GameObject b, string message = "OnTriggerEnter2D")
+    {
+        a.SendMessage(message, b.GetComponent<Collider2D>());
+        b.SendMessage(message, a.GetComponent<Collider2D>());
+    }
+
+    protected static int Count(string name) => Engine.objects.FindAll(o => o.name == name).Count;
+
     protected static GameObject Ground(string name, float x, float y)
     {
         var ground = Scenes.Make(name, x, y, typeof(Collider2D));

@@ -212,4 +212,155 @@ public class ArenaTests : EngineTest
         Engine.Run(0.05f);
         Assert.DoesNotContain(meteor, Engine.objects);
     }
+
+    [Fact]
+    public void DropsFallNearTheSpawnerAndStopOnlyOnGround()
+    {
+        Random.InitState(11);
+        var spawner = Scenes.Make("DropSpawner", 5, 5, typeof(Dropspawnerscript)).GetComponent<Dropspawnerscript>();
+        spawner.Waterdrop = Scenes.Prefab("Waterdrop", typeof(Animator), typeof(Rigidbody2D), typeof(Collider2D), typeof(DropScript));
+        var spawns = new List<(float time, Vector3 position)>();
+        var seen = new HashSet<GameObject>();
+        while (Time.time < 20)
+        {
+            Frames();
+            spawns.AddRange(Engine.objects.Where(o => o.name == "Waterdrop(Clone)" && seen.Add(o)).Select(o => (Time.time, o.transform.position)));
+        }
+        Assert.True(spawns.Count >= 5);
+        Assert.All(spawns, s => Assert.True(s.position.y == 5 && s.position.x >= 4.95f && s.position.x <= 5.05f));
+        Assert.All(spawns.Zip(spawns.Skip(1)), p => Assert.InRange(p.Second.time - p.First.time, 1.5f, 3.52f));
+
+        var drop = Scenes.Make("Waterdrop", 0, 5, typeof(Animator), typeof(Rigidbody2D), typeof(Collider2D), typeof(DropScript));
+        Frames(2);
+        Assert.Equal(4.7f, drop.transform.position.y, 4);
+        Touch(drop, Scenes.Make("Rock", 0, 4, typeof(Collider2D)));
+        Frames();
+        Assert.Equal(4.55f, drop.transform.position.y, 4);
+        var ground = Scenes.Make("Ground", 0, 4, typeof(Collider2D));
+        ground.tag = "ground";
+        Touch(drop, ground);
+        Frames(5);
+        Assert.Equal((4.55f, true), ((float)System.Math.Round(drop.transform.position.y, 4), drop.GetComponent<Animator>().GetBool("Dropped")));
+        Frames();
+        Assert.DoesNotContain(drop, Engine.objects);
+    }
+
+    [Fact]
+    public void PlatformsSlideWhenTheirRandomValueIsBelowHalf()
+    {
+        Random.InitState(13);
+        var generator = Scenes.Make("Level", 0, 0, typeof(RandomGenerator)).GetComponent<RandomGenerator>();
+        RunTo(4.98f);
+        Assert.Equal(0, generator.ausfahrrandom1);
+        RunTo(5.5f);
+        var drawn = generator.ausfahrrandom4;
+        RunTo(6.02f);
+        var kept = generator.ausfahrrandom4;
+        Assert.NotEqual(0, drawn);
+        RunTo(14.98f);
+        Assert.Equal(kept, generator.ausfahrrandom4);
+        RunTo(15.02f);
+        Assert.NotEqual(kept, generator.ausfahrrandom4);
+
+        Engine.Reset();
+        generator = Scenes.Make("Level", 0, 0, typeof(RandomGenerator)).GetComponent<RandomGenerator>();
+        RunTo(1);
+        var types = new[] { typeof(PlatformMover), typeof(PlatformMover2), typeof(PlatformMover3), typeof(PlatformMover4), typeof(PlatformMoverTest) };
+        var bodies = types.Select((t, i) => Scenes.Make(t.Name, i, 2, typeof(Rigidbody2D), typeof(AudioSource), t).GetComponent<Rigidbody2D>()).ToArray();
+        RunTo(8);
+        (generator.ausfahrrandom1, generator.ausfahrrandom2, generator.ausfahrrandom3, generator.ausfahrrandom4) = (0.49f, 0.5f, 0.1f, 0.9f);
+        RunTo(9.05f);
+        Assert.Equal(new[] { 0.4f, 0, 0.4f, 0, 0.4f }, bodies.Select(b => b.velocity.x));
+        bodies[0].transform.position = new Vector3(1, 7, 0);
+        bodies[4].transform.position += new Vector3(0.8f, 0, 0);
+        RunTo(10.98f);
+        Assert.Equal(new[] { 0.4f, 0, 0.4f, 0, 0.4f }, bodies.Select(b => b.velocity.x));
+        Assert.Equal(2f, bodies[0].transform.position.y);
+        RunTo(11.1f);
+        Assert.All(bodies, b => Assert.Equal(0, b.velocity.x));
+        Assert.Equal((4.8f, 2f), (bodies[4].transform.position.x, bodies[4].transform.position.y));
+
+        RunTo(16.5f);
+        (generator.ausfahrrandom1, generator.ausfahrrandom2, generator.ausfahrrandom3, generator.ausfahrrandom4) = (0, 0, 0, 0);
+        RunTo(17.05f);
+        Assert.Equal(new[] { -0.4f, 0.4f, -0.4f, 0.4f, -0.4f }, bodies.Select(b => b.velocity.x));
+        bodies[4].transform.position = new Vector3(3.9f, 2.3f, 0);
+        RunTo(19.1f);
+        Assert.Equal((4f, 2f), (bodies[4].transform.position.x, bodies[4].transform.position.y));
+        Assert.Contains(bodies[0].GetComponent<PlatformMover>().hydraulic, bodies[0].GetComponent<AudioSource>().played);
+    }
+
+    [Fact]
+    public void TeleporterMovesPlayersOncePerTenthOfASecondAndNeverShotsOrPlanters()
+    {
+        Game();
+        var teleporter = Scenes.Make("Teleporter1a", 0, 0, typeof(Collider2D), typeof(Teleporter)).GetComponent<Teleporter>();
+        (teleporter.newX, teleporter.newY) = (2, 1);
+        var player = GameObject.Find("Player1").transform;
+        var rock = Scenes.Make("Rock", 0, 0, typeof(Collider2D)).transform;
+        var shot = Scenes.Make("MonsterProjektil(Clone)", 0, 0, typeof(Collider2D)).transform;
+        foreach (var other in new[] { player, player, rock, rock, shot, GameObject.Find("Bombplanter1").transform })
+            Touch(teleporter.gameObject, other.gameObject);
+        Assert.Equal((-2f, -1f), (player.position.x, player.position.y));
+        Assert.Equal((4f, 2f, 0f), (rock.position.x, rock.position.y, shot.position.x));
+        Assert.Equal(-4.5f, GameObject.Find("Bombplanter1").transform.position.x);
+        Frames(5);
+        Touch(teleporter.gameObject, player.gameObject);
+        Assert.Equal(-2f, player.position.x);
+        Frames();
+        Touch(teleporter.gameObject, player.gameObject);
+        Assert.Equal(0f, player.position.x);
+    }
+
+    [Fact]
+    public void ConsoleTogglesForEachPlayerOnly()
+    {
+        Game();
+        var console = Scenes.Make("ConsoleTrigger", 0, 0, typeof(Collider2D), typeof(ConsoleScript1)).GetComponent<ConsoleScript1>();
+        Touch(console.gameObject, GameObject.Find("Player1"));
+        Assert.True(console.active);
+        Touch(console.gameObject, GameObject.Find("Floor"));
+        Assert.True(console.active);
+        Touch(console.gameObject, GameObject.Find("Player2"));
+        Assert.False(console.active);
+    }
+
+    [Fact]
+    public void LevelBoundaryDestroysWhatLeavesAndFreesBombSlots()
+    {
+        Game();
+        Press("Fire2");
+        Press("b");
+        var boundary = Scenes.Make("LevelDestroyer", 0, 0, typeof(Collider2D), typeof(LevelDestroyerScript));
+        var leaving = new[] { GameObject.Find("BombeA_Prefab(Clone)"), GameObject.Find("BombeA_PrefabP2(Clone)"), GameObject.Find("Floor") };
+        foreach (var gone in leaving) Touch(boundary, gone, "OnTriggerExit2D");
+        Frames();
+        Assert.Empty(leaving.Intersect(Engine.objects));
+        Assert.Equal((0, 0), (Get<PlayerController>("Player1").bombcounter, Get<Player2Controller>("Player2").bombcounter2));
+    }
+
+    [Fact]
+    public void FollowersKeepTheirOffsetToTheTaggedPlayer()
+    {
+        Engine.LoadScene(Scenes.Game);
+        var follower = Scenes.Make("Planter1", 0, 0, typeof(FollowPlayer)).GetComponent<FollowPlayer>();
+        var follower2 = Scenes.Make("Planter2", 0, 0, typeof(FollowPlayer2)).GetComponent<FollowPlayer2>();
+        follower.offset = follower2.offset = new Vector3(1, -1, 0);
+        GameObject.FindGameObjectWithTag("Player1").transform.position = new Vector3(3, 3, 0);
+        GameObject.Find("Player2").transform.position = new Vector3(-3, 3, 0);
+        Frames();
+        Assert.Equal((4f, 2f), (follower.transform.position.x, follower.transform.position.y));
+        Assert.Equal((-2f, 2f), (follower2.transform.position.x, follower2.transform.position.y));
+    }
+
+    [Fact]
+    public void CountdownDestroyerRemovesItsObjectAfterThreeSeconds()
+    {
+        var countdown = Scenes.Make("Countdown", 0, 0, typeof(CountdownDestroyer));
+        Frames();
+        Engine.Run(2.9f);
+        Assert.Contains(countdown, Engine.objects);
+        Engine.Run(0.1f);
+        Assert.DoesNotContain(countdown, Engine.objects);
+    }
 }

@@ -83,9 +83,10 @@ public class FightTests : EngineTest
         Game();
         var player1 = Get<PlayerController>("Player1");
         var player2 = Get<Player2Controller>("Player2");
-        Input.axes["Horizontal"] = 1;
+        Input.axes["Horizontal"] = Input.axes["HorizontalP2"] = 1;
         Frames();
         Assert.Equal((-1f, 6), (Get<Transform>("HealthP1").localScale.x, Get<Animator>("HealthP1").GetInteger("Health")));
+        Assert.Equal(-1f, Get<Transform>("HealthP2").localScale.x);
         Input.axes["Horizontal"] = -1;
         Frames();
         Assert.Equal(1f, Get<Transform>("HealthP1").localScale.x);
@@ -99,10 +100,8 @@ public class FightTests : EngineTest
         Assert.Equal((1, 0, 0), (Count("P2Wins(Clone)"), Count("P1Wins(Clone)"), Count("Draw(Clone)")));
         Assert.Equal((1, 2, 1), (Count("ReplayNormal(Clone)"), Count("ReplayHovered(Clone)"), Count("ExitButton(Clone)")));
         player2.getHit();
-        Input.axes["HorizontalP2"] = 1;
         Frames();
         Assert.Equal((Scenes.PlayerHealth, Scenes.PlayerHealth), (player2.player2health, Get<Animator>("HealthP2").GetInteger("Health")));
-        Assert.Equal(-1f, Get<Transform>("HealthP2").localScale.x);
 
         Game();
         Get<PlayerController>("Player1").player1health = Get<Player2Controller>("Player2").player2health = 1;

@@ -63,10 +63,7 @@ public class ArenaTests : EngineTest
         var bounce = ball.GetComponent<Bouncer>();
         Assert.Equal(new[] { bounce.bounce1, bounce.bounce2 }, ball.GetComponent<AudioSource>().played);
         Assert.Equal(Scenes.PlayerHealth - 5, Get<Player2Controller>("Player2").player2health);
-        Engine.Run(9.9f);
-        Assert.Contains(ball, Engine.objects);
-        Engine.Run(0.1f);
-        Assert.DoesNotContain(ball, Engine.objects);
+        AssertRemovedBetween(ball, 9.9f, 0.1f);
     }
 
     [Fact]
@@ -207,10 +204,7 @@ public class ArenaTests : EngineTest
         Assert.Equal(10 * step.x, meteor.transform.position.x, 4);
         Frames();
         Assert.Equal(size, meteor.transform.localScale.x);
-        Engine.Run(2.8f);
-        Assert.Contains(meteor, Engine.objects);
-        Engine.Run(0.05f);
-        Assert.DoesNotContain(meteor, Engine.objects);
+        AssertRemovedBetween(meteor, 2.8f, 0.05f);
     }
 
     [Fact]
@@ -358,9 +352,6 @@ public class ArenaTests : EngineTest
     {
         var countdown = Scenes.Make("Countdown", 0, 0, typeof(CountdownDestroyer));
         Frames();
-        Engine.Run(2.9f);
-        Assert.Contains(countdown, Engine.objects);
-        Engine.Run(0.1f);
-        Assert.DoesNotContain(countdown, Engine.objects);
+        AssertRemovedBetween(countdown, 2.9f, 0.1f);
     }
 }

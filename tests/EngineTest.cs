@@ -42,6 +42,15 @@ public abstract class EngineTest
         b.SendMessage(message, a.GetComponent<Collider2D>());
     }
 
+    /// <summary>The object is still there after the first span of seconds and gone after the second.</summary>
+    protected static void AssertRemovedBetween(GameObject removed, float stillThere, float gone)
+    {
+        Engine.Run(stillThere);
+        Assert.Contains(removed, Engine.objects);
+        Engine.Run(gone);
+        Assert.DoesNotContain(removed, Engine.objects);
+    }
+
     protected static int Count(string name) => Engine.objects.FindAll(o => o.name == name).Count;
 
     protected static GameObject Ground(string name, float x, float y)

@@ -196,9 +196,6 @@ public class FightTests : EngineTest
         Assert.NotNull(explosion.GetComponent<Collider2D>());
         Frames();
         Assert.Null(explosion.GetComponent<Collider2D>());
-        Frames(41);
-        Assert.Contains(explosion, Engine.objects);
-        Frames();
-        Assert.DoesNotContain(explosion, Engine.objects);
+        AssertRemovedBetween(explosion, 0.68f, 0.01f);
     }
 }

@@ -30,9 +30,7 @@ namespace UnityEngine
         /// <summary>Forgets the scene, time, input and requests; the builders stay.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            destroys.Clear();
-            routines.Clear();
+            ClearScene();
             time = levelLoadTime = frame = 0;
             pendingScene = scene = null;
             Input.axes.Clear();
@@ -46,12 +44,17 @@ namespace UnityEngine
         /// <summary>Every scene object goes, timeSinceLevelLoad starts again and the scene's builder creates the new one.</summary>
         public static void LoadScene(string sceneName)
         {
-            objects.Clear();
-            destroys.Clear();
-            routines.Clear();
+            ClearScene();
             levelLoadTime = time;
             scene = sceneName;
             if (builders.TryGetValue(sceneName, out var build)) build();
+        }
+
+        static void ClearScene()
+        {
+            objects.Clear();
+            destroys.Clear();
+            routines.Clear();
         }
 
         /// <summary>Takes an object and its children out of the scene: only Instantiate copies it.</summary>

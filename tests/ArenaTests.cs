@@ -13,10 +13,7 @@ public class ArenaTests : EngineTest
         return door;
     }
 
-    static void RunTo(float time)
-    {
-        while (Time.time < time) Frames();
-    }
+    static void RunTo(float time) => Until(() => Time.time >= time);
 
     /// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
     static void Until(System.Func<bool> condition, float seconds = 30)

@@ -104,10 +104,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames of dt for the given seconds.</summary>
-        public static void Run(float seconds, float dt = 1 / 60f)
+        /// <summary>Runs frames of 1/60 s for the given seconds.</summary>
+        public static void Run(float seconds)
         {
-            for (var end = time + seconds - Epsilon; time < end;) Frame(dt);
+            for (var end = time + seconds - Epsilon; time < end;) Frame(1 / 60f);
         }
 
         internal static void Step(Routine routine)

@@ -11,6 +11,7 @@ public class Bombe : MonoBehaviour {
     private float playerXvel;
     private Vector2 explosionPosition = new Vector2(0f, 0f);
     private bool bombeScharf;
+    private bool exploded;
 
     public float scharfZeit;
     public GameObject ExplosionBoom;
@@ -192,6 +193,11 @@ public class Bombe : MonoBehaviour {
     /// Player1.
     /// </summary>
     public void explode() {
+        // Destroy waits for the end of the frame, so a second call in the same frame does nothing.
+        if (exploded) {
+            return;
+        }
+        exploded = true;
         explosionPosition = new Vector2(transform.position.x, transform.position.y);
         if (bombefacingup) {
             Instantiate(ExplosionBoom, explosionPosition, Quaternion.identity);

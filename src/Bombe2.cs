@@ -11,6 +11,7 @@ public class Bombe2 : MonoBehaviour {
     private float playerXvel;
     private Vector2 explosionPosition = new Vector2(0f, 0f);
     private bool bombeScharf;
+    private bool exploded;
 
     public float scharfZeit;
     public GameObject ExplosionBoom;
@@ -185,6 +186,11 @@ public class Bombe2 : MonoBehaviour {
     /// after the bomb is destroyed.
     /// </summary>
     public void explode() {
+        // Destroy waits for the end of the frame, so a second call in the same frame does nothing.
+        if (exploded) {
+            return;
+        }
+        exploded = true;
         explosionPosition = new Vector2(transform.position.x, transform.position.y);
         if (bombefacingup) {
             Instantiate(ExplosionBoom, explosionPosition, Quaternion.identity);

@@ -227,7 +227,8 @@ public class Player2Controller : MonoBehaviour
 			}
 
 			//////////////////////////end of game //////////////////////////
-			if (GameObject.Find ("Player1").GetComponent<PlayerController> ().isdead && oneShotPlayer == false)
+			// When both die at once, the end screen comes only from the controller that sees it first.
+			if (GameObject.Find ("Player1").GetComponent<PlayerController> ().isdead && oneShotPlayer == false && GameObject.Find ("Player1").GetComponent<PlayerController> ().oneShotPlayer == false)
 			{
 				oneShotPlayer = true;
 				anim.SetBool ("IsDead", oneShotPlayer);

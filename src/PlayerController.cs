@@ -234,8 +234,8 @@ public class PlayerController : MonoBehaviour
             }
 
             // oneShotPlayer makes the end screen spawn only once, on the first frame Player2 is
-            // seen dead.
-            if (GameObject.Find("Player2").GetComponent<Player2Controller>().isdead == true && oneShotPlayer == false)
+            // seen dead, and not at all when Player2 has already shown it for a draw.
+            if (GameObject.Find("Player2").GetComponent<Player2Controller>().isdead == true && oneShotPlayer == false && GameObject.Find("Player2").GetComponent<Player2Controller>().oneShotPlayer == false)
             {
                 oneShotPlayer = true;
                 anim.SetBool("IsDead", oneShotPlayer);

@@ -8,6 +8,9 @@ public class RumbleScriptCamera : MonoBehaviour {
     //Variablendeklaration
     bool shaking;
     float random;
+    // Kept across frames, so every fifth frame without the door opening turns the camera.
+    int i = 0;
+    bool oneforthis = true;
 
 	// Use this for initialization
 	void Start () {
@@ -22,8 +25,6 @@ public class RumbleScriptCamera : MonoBehaviour {
 
         if (!shaking)
         {
-            int i = 0;
-            bool oneforthis = true;
             if (i == 5)
             {
                 random = Random.Range(0, 900.3f);

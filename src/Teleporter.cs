@@ -12,8 +12,8 @@ public class Teleporter : MonoBehaviour {
 	public float speedVectorY;
 
 
-	//Helping flag because the player would otherwise jump back and forth between teleporters
-	public bool justTeleported = false;
+	//Helping list because the player would otherwise jump back and forth between teleporters; it is shared by all teleporters
+	public static List<GameObject> justTeleported = new List<GameObject>();
 
 	// Use this for initialization
 	void Start () {
@@ -33,13 +33,12 @@ public class Teleporter : MonoBehaviour {
 		// Enemy shots and the bomb planters are never moved.
 		if (other.gameObject.name != "MonsterProjektil(Clone)" && other.gameObject.name != "Bombplanter1" && other.gameObject.name != "Bombplanter2") {
 			if (other.gameObject.tag.Equals ("Player1") || other.gameObject.tag.Equals ("Player2")) {
-				// The flag is on this teleporter only, so a different teleporter can still move
-				// the player during the lockout.
-				if (justTeleported == false) {
+				// The lockout is per player and holds at every teleporter.
+				if (!justTeleported.Contains (other.gameObject)) {
 					other.gameObject.transform.position += new Vector3 (newX, newY, 0);
-					justTeleported = true;
+					justTeleported.Add (other.gameObject);
 
-					StartCoroutine (CantTeleportPlayer ());
+					StartCoroutine (CantTeleportPlayer (other.gameObject));
 				}
 			}
 			// Objects that are not players move every time, with no cooldown.
@@ -51,11 +50,11 @@ public class Teleporter : MonoBehaviour {
 
     }
 	//The players can't teleport themself if they get thrown to new position by a teleporter.
-    public IEnumerator CantTeleportPlayer()
+    public IEnumerator CantTeleportPlayer(GameObject player)
     {
         yield return new WaitForSeconds(.1f);
 		//They are able to be thrown through teleporters their are sometimes close to each other as the Player has to wait 100 miliseconds (.1f) to get able to be teleported
-        justTeleported = false;
+        justTeleported.Remove(player);
 
     }
 }

@@ -121,6 +121,9 @@ public class ArenaTests : EngineTest
         door.oeffnend = true;
         Frames();
         Assert.Equal((0.5f, 0f), (Z(shaker), Z(rumble)));
+        door.oeffnend = false;
+        Frames(5);
+        Assert.NotEqual(0f, Z(rumble));
     }
 
     [Fact]
@@ -300,6 +303,10 @@ public class ArenaTests : EngineTest
         Assert.Equal(-2f, player.position.x);
         Frames();
         Touch(teleporter.gameObject, player.gameObject);
+        Assert.Equal(0f, player.position.x);
+        var back = Scenes.Make("Teleporter1b", 0, 0, typeof(Collider2D), typeof(Teleporter)).GetComponent<Teleporter>();
+        (back.newX, back.newY) = (-2, -1);
+        Touch(back.gameObject, player.gameObject);
         Assert.Equal(0f, player.position.x);
     }
 

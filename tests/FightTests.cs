@@ -109,7 +109,7 @@ public class FightTests : EngineTest
         Get<Player2Controller>("Player2").getHit();
         Frames();
         Assert.Equal((0, 0), (Count("P2Wins(Clone)"), Count("P1Wins(Clone)")));
-        Assert.NotEqual(0, Count("Draw(Clone)"));
+        Assert.Equal((1, 1, 1), (Count("Draw(Clone)"), Count("ReplayNormal(Clone)"), Count("ExitButton(Clone)")));
     }
 
     [Fact]
@@ -180,6 +180,13 @@ public class FightTests : EngineTest
         Touch(sticky, player2, "OnTriggerStay2D");
         Frames();
         Assert.Equal((0, 1), (Engine.objects.IndexOf(sticky) + 1, Get<PlayerController>("Player1").bombcounter));
+
+        Engine.Run(1);
+        Press("Fire2");
+        Press("b");
+        Touch(Engine.objects.FindLast(o => o.name == "BombeA_Prefab(Clone)"), GameObject.Find("BombeA_PrefabP2(Clone)"));
+        Frames();
+        Assert.Equal((2, 1, 0), (Count("Explosion(Clone)"), Get<PlayerController>("Player1").bombcounter, Get<Player2Controller>("Player2").bombcounter2));
     }
 
     [Fact]

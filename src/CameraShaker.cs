@@ -38,6 +38,12 @@ public class CameraShaker : MonoBehaviour {
             }
             drehcounter++;
         }
+        else if (drehcounter != 0)
+        {
+            // When the door stops opening, the tilt left from the last steps is cleared once.
+            gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
+            drehcounter = 0;
+        }
        
     }
 }

@@ -20,15 +20,15 @@ public class Dropspawnerscript : MonoBehaviour {
         spawnposition = new Vector2(transform.position.x + positionrandom, transform.position.y);
         // A coin flip decides whether the first drop waits an extra half interval, so spawners
         // start out of step.
-        float o=Random.Range(0f, 1f);
+        float coinflip=Random.Range(0f, 1f);
 
         // Float Range gives an interval from 1.5 to 3 seconds.
         interval = Random.Range(1.5f, 3);
 
-        if (o >= 0.5f)
+        if (coinflip >= 0.5f)
         {
             offset = 0;
-        }else if (o < 0.5f)
+        }else if (coinflip < 0.5f)
         {
             offset=interval/2;
         }

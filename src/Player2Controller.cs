@@ -39,7 +39,7 @@ public class Player2Controller : MonoBehaviour
 	private int tiltcounter;
 	private bool tiltpause = false;
     
-	private float timeElapsed = 0;
+	private float lastBombTime = 0;
 	private bool keyRelease = true;
 
 	public AudioClip winSound;
@@ -218,10 +218,10 @@ public class Player2Controller : MonoBehaviour
 
 			// Throwing needs bombcounter2 below maxBombs, at least 1 second since the last throw,
 			// and "Bombplanter2" to allow it.
-			if (Input.GetKeyDown ("b") && bombcounter2 < maxBombs && (Time.realtimeSinceStartup - timeElapsed) >= 1 && !isdead && !wonGame && GameObject.Find("Bombplanter2").GetComponent<BombAllower2>().bombAllowed == true)
+			if (Input.GetKeyDown ("b") && bombcounter2 < maxBombs && (Time.realtimeSinceStartup - lastBombTime) >= 1 && !isdead && !wonGame && GameObject.Find("Bombplanter2").GetComponent<BombAllower2>().bombAllowed == true)
 			{
 				Instantiate(BombeA_Prefab, weaponstarter, Quaternion.identity);
-				timeElapsed = Time.realtimeSinceStartup;
+				lastBombTime = Time.realtimeSinceStartup;
 				GetComponent<AudioSource> ().PlayOneShot (bombthrow, 9);
 				bombcounter2++;
 			}

@@ -55,7 +55,7 @@ public class PlayerController : MonoBehaviour
     public AudioClip GetHit;
     public AudioClip SoundGehen;
     public AudioClip bombthrow;
-    private float timeElapsed;
+    private float lastBombTime;
     public AudioClip winSound;
 
     void Awake()
@@ -183,11 +183,11 @@ public class PlayerController : MonoBehaviour
             }
 
             // The spawn point depends on localScale, so it mirrors with Flip and FlipY.
-            Vector2 procPosition = new Vector2(transform.position.x - transform.localScale.x / 2.5f, transform.position.y + transform.localScale.y / 8.5f);
+            Vector2 weaponstarter = new Vector2(transform.position.x - transform.localScale.x / 2.5f, transform.position.y + transform.localScale.y / 8.5f);
 
             if (Input.GetButtonDown("Fire1") && weaponoverheat < 1.0f && tiltpause == false && !isdead && !wonGame)
             {
-                Instantiate(ProjectileA_Prefab, procPosition, Quaternion.identity);
+                Instantiate(ProjectileA_Prefab, weaponstarter, Quaternion.identity);
                 GetComponent<AudioSource>().PlayOneShot(Lazer2, 0.25f);
                 // Four shots fill the heat to 1.0 and trigger a 50-frame lockout.
                 weaponoverheat += 0.25f;
@@ -223,11 +223,11 @@ public class PlayerController : MonoBehaviour
 
             // Bombs need a free slot under maxBombs, one real second since the last throw and
             // permission from the Bombplanter1 object.
-            if ((Input.GetButtonDown("Fire2") && bombcounter < maxBombs) && ((Time.realtimeSinceStartup - timeElapsed) >= 1.0f)
+            if ((Input.GetButtonDown("Fire2") && bombcounter < maxBombs) && ((Time.realtimeSinceStartup - lastBombTime) >= 1.0f)
             && !isdead && !wonGame && GameObject.Find("Bombplanter1").GetComponent<BombAllower>().bombAllowed == true)
             {
-                Instantiate(BombeA_Prefab, procPosition, Quaternion.identity);
-                timeElapsed = Time.realtimeSinceStartup;
+                Instantiate(BombeA_Prefab, weaponstarter, Quaternion.identity);
+                lastBombTime = Time.realtimeSinceStartup;
                 GetComponent<AudioSource>().PlayOneShot(bombthrow, 9f);
                 bombcounter += 1;
 

@@ -9,8 +9,8 @@ public class RumbleScriptCamera : MonoBehaviour {
     bool shaking;
     float random;
     // Kept across frames, so every fifth frame without the door opening turns the camera.
-    int i = 0;
-    bool oneforthis = true;
+    int framecounter = 0;
+    bool turnright = true;
 
 	// Use this for initialization
 	void Start () {
@@ -25,23 +25,23 @@ public class RumbleScriptCamera : MonoBehaviour {
 
         if (!shaking)
         {
-            if (i == 5)
+            if (framecounter == 5)
             {
                 random = Random.Range(0, 900.3f);
-                if (oneforthis)
+                if (turnright)
                 {
                     Debug.Log("right");
                     transform.rotation = Quaternion.AngleAxis(random, Vector3.forward);
                 }
-                if (!oneforthis)
+                if (!turnright)
                 {
                     Debug.Log("left");
                     transform.rotation = Quaternion.AngleAxis(random, Vector3.forward);
                 }
-                oneforthis = !oneforthis;
-                i = 0;
+                turnright = !turnright;
+                framecounter = 0;
             }
-            i++;
+            framecounter++;
 
         }
         else if (shaking)

@@ -15,7 +15,7 @@ public class Mute : MonoBehaviour {
 	void Start () {
 		// The hover graphic is spawned as a separate object and must be destroyed with this
 		// button.
-		cloneMuteOnHover = Instantiate (MuteOnHover_prefab) as GameObject;
+		cloneMuteOnHover = Instantiate (MuteOnHover_prefab);
 	}
 	
 	void OnMouseEnter ()

@@ -13,7 +13,7 @@ public class MuteOff : MonoBehaviour {
 	void Awake ()
 	{
 		// Spawned in Awake so the hover graphic exists as soon as this prefab is instantiated.
-		cloneMuteOffHover = Instantiate (MuteOffHover_prefab) as GameObject;
+		cloneMuteOffHover = Instantiate (MuteOffHover_prefab);
 	}
 
 	void OnMouseEnter ()

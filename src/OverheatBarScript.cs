@@ -11,7 +11,6 @@ public class OverheatBarScript : MonoBehaviour {
 	void Update () {
 		// Bar width equals weaponoverheat, which stays between 0 and 1, so the bar is empty at 0
 		// and full width at 1; height is fixed at 0.6.
-		Vector3 theScale = new Vector3 (GameObject.Find ("Player1").GetComponent<PlayerController> ().weaponoverheat, 0.6f, 1);
-		transform.localScale = theScale;
+		transform.localScale = new Vector3 (GameObject.Find ("Player1").GetComponent<PlayerController> ().weaponoverheat, 0.6f, 1);
 	}
 }

@@ -11,7 +11,6 @@ public class OverheatBarScriptP2 : MonoBehaviour {
 	void Update () {
 		// Bar width equals Player2's weaponoverheat, which stays between 0 and 1; height is fixed
 		// at 0.6.
-		Vector3 theScale = new Vector3 (GameObject.Find ("Player2").GetComponent<Player2Controller> ().weaponoverheat, 0.6f, 1);
-		transform.localScale = theScale;
+		transform.localScale = new Vector3 (GameObject.Find ("Player2").GetComponent<Player2Controller> ().weaponoverheat, 0.6f, 1);
 	}
 }

@@ -76,8 +76,8 @@ public class Player2Controller : MonoBehaviour
 
 
 			//ground prüfung
-			grounded = Physics2D.Linecast (transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground")) && (Physics2D.Linecast (transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground"))) || 
-				(Physics2D.Linecast (transform.position, groundCheck2.position, 1 << LayerMask.NameToLayer ("Ground"))) && Physics2D.Linecast (transform.position, groundCheck2.position, 1 << LayerMask.NameToLayer ("Ground"));
+			grounded = Physics2D.Linecast (transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground")) || 
+				Physics2D.Linecast (transform.position, groundCheck2.position, 1 << LayerMask.NameToLayer ("Ground"));
 			// Grounded when either linecast toward a groundCheck child hits the Ground layer.
 			anim.SetBool ("Ground", grounded);
 

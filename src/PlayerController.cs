@@ -136,7 +136,7 @@ public class PlayerController : MonoBehaviour
 
             else if (move <= 0.3 && move >= (-0.3) && !isdead && !wonGame)
             {
-                ownVelocity = 00f;
+                ownVelocity = 0f;
 
 
                 anim.SetFloat("Speed", Mathf.Abs(move));

@@ -63,7 +63,7 @@ public class FightTests : EngineTest
         Touch(shot, GameObject.Find("Player2"));
         Touch(GameObject.Find("ProjectileA_PrefabP2(Clone)"), GameObject.Find("BombeA_PrefabP2(Clone)"));
         Frames();
-        Assert.Equal((5, 0), (Get<Player2Controller>("Player2").player2health, Count("ProjectileA_Prefab(Clone)")));
+        Assert.Equal((Scenes.PlayerHealth - 1, 0), (Get<Player2Controller>("Player2").player2health, Count("ProjectileA_Prefab(Clone)")));
         Assert.Equal((1, 0, 0), (Count("Explosion(Clone)"), Count("BombeA_PrefabP2(Clone)"), Get<Player2Controller>("Player2").bombcounter2));
 
         Press("Fire1");
@@ -85,7 +85,7 @@ public class FightTests : EngineTest
         var player2 = Get<Player2Controller>("Player2");
         Input.axes["Horizontal"] = Input.axes["HorizontalP2"] = 1;
         Frames();
-        Assert.Equal((-1f, 6), (Get<Transform>("HealthP1").localScale.x, Get<Animator>("HealthP1").GetInteger("Health")));
+        Assert.Equal((-1f, Scenes.PlayerHealth), (Get<Transform>("HealthP1").localScale.x, Get<Animator>("HealthP1").GetInteger("Health")));
         Assert.Equal(-1f, Get<Transform>("HealthP2").localScale.x);
         Input.axes["Horizontal"] = -1;
         Frames();
@@ -199,7 +199,7 @@ public class FightTests : EngineTest
         Touch(explosion, GameObject.Find("Player2"));
         Touch(explosion, GameObject.Find("BombeA_Prefab(Clone)"));
         Frames(5);
-        Assert.Equal((5, 2, 0), (Get<Player2Controller>("Player2").player2health, Count("Explosion(Clone)"), Get<PlayerController>("Player1").bombcounter));
+        Assert.Equal((Scenes.PlayerHealth - 1, 2, 0), (Get<Player2Controller>("Player2").player2health, Count("Explosion(Clone)"), Get<PlayerController>("Player1").bombcounter));
         Assert.NotNull(explosion.GetComponent<Collider2D>());
         Frames();
         Assert.Null(explosion.GetComponent<Collider2D>());

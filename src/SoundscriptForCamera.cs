@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name does not match the file name; Unity needs both to match to attach it.
+/// Empty component; it has no effect on the object it sits on.
 /// </summary>
 public class SoundscriptForCamera : MonoBehaviour {
 

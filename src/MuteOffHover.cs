@@ -7,9 +7,7 @@ public class MuteOffHover : MonoBehaviour {
 	{
 		// Removes itself when no object named "MuteOff" exists, so a stray hover graphic does not
 		// remain.
-		GameObject muteOff = GameObject.Find ("MuteOff");
-
-		if (muteOff == null) 
+		if (GameObject.Find ("MuteOff") == null) 
 		{
 			Destroy (gameObject);
 		}

@@ -9,11 +9,10 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1;
-        public float mass = 1;
 
-        /// <summary>One step of Unity's default force mode: f · 0.02 / mass added to the velocity.</summary>
+        /// <summary>One step of Unity's default force mode on a body of mass 1: f · 0.02 added to the velocity.</summary>
         public void AddForce(Vector2 force) =>
-            velocity = new Vector2(velocity.x + force.x * 0.02f / mass, velocity.y + force.y * 0.02f / mass);
+            velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
     }
 
     /// <summary>A box at the object's position, as large as its scale.</summary>
